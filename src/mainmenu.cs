@@ -33,6 +33,7 @@ public class mainmenu : MonoBehaviour
 	public void DeclineExit()
 	{
 		// Slides the exit dialog "d" back off screen to x 7.16; Escape brings it in to x 0.16.
+		GameManager.Instance.b_ExitDialogEnable = false;
 		iTween.MoveTo (GameObject.Find ("d"), iTween.Hash ("x", 7.16f, "y", 0f, "time", 1.5f, "delay", 0.0f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "", "oncompletetarget", gameObject));
 	}
 
@@ -54,6 +55,7 @@ public class mainmenu : MonoBehaviour
 
 		if (Input.GetKeyUp (KeyCode.Escape)) 
 		{
+			GameManager.Instance.b_ExitDialogEnable = true;
 			iTween.MoveTo (GameObject.Find ("d"), iTween.Hash ("x", 0.16f, "y", 0f, "time", 1.5f, "delay", 0.0f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "", "oncompletetarget", gameObject));
 		}
 	}
