@@ -86,7 +86,7 @@ public static class Scenes
 	static void Plating()
 	{
 		PlatingScene stage = Obj("s3").AddComponent<PlatingScene>();
-		stage.plate = Plate(stage);
+		stage.plate = Plate(stage, -1.17f, -5f);
 		stage.FirstBun = Sprite("bun1", 9f, 1.65f);
 		stage.SecondBun = Sprite("bun2", -9f, 1.65f);
 		Particles("star", "ends");
@@ -97,15 +97,15 @@ public static class Scenes
 	static void StageEight()
 	{
 		StageEightController stage = Obj("s8").AddComponent<StageEightController>();
-		stage.plate = Plate(stage);
+		stage.plate = Plate(stage, -9f, -1.5f);
 		stage.BubbleOne = Sprite("bubble1", 9f, 1.65f);
 		stage.BubbleTwo = Sprite("bubble2", -9f, 1.65f);
 	}
 
 	/// <summary>The plate with the outlines item1a..item6a, the buttons b1..b6 and the items item1..item6.</summary>
-	static GameObject Plate(MonoBehaviour stage)
+	static GameObject Plate(MonoBehaviour stage, float x, float y)
 	{
-		GameObject plate = Sprite("plate", stage is PlatingScene ? -1.17f : -9f, stage is PlatingScene ? -5f : -1.5f);
+		GameObject plate = Sprite("plate", x, y);
 		for (int n = 1; n <= 6; n++)
 		{
 			Hidden("item" + n + "a", -1.25f + 0.5f * (n - 1), 0.3f, plate);
