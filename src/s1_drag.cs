@@ -130,6 +130,8 @@ public class s1_drag : MonoBehaviour
 			iTween.Stop (GameObject.Find ("t2"));
 			GameObject.Find("i").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);		
 		}
+		Destroy (GameObject.Find ("t1").GetComponent<ScaleBtnEffect> ());
+		Destroy (GameObject.Find ("t2").GetComponent<ScaleBtnEffect> ());
 
 		if( ActionUpEvent != null ) 
 		{

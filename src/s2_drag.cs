@@ -36,6 +36,7 @@ public class s2_drag : MonoBehaviour
     {
         // Stops any iTween still moving the eggs so the drag is not overridden.
         iTween.Stop(base.gameObject);
+        UnityEngine.Object.Destroy(base.gameObject.GetComponent<ScaleBtnEffect>());
         GameObject.Find("i").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
         this.offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z));
         // Raised to 400 so the item draws above the scene while held, and restored on release.

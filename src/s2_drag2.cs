@@ -33,6 +33,7 @@ public class s2_drag2 : MonoBehaviour
     {
         GameObject.Find("i").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
         iTween.Stop(base.gameObject);
+        UnityEngine.Object.Destroy(base.gameObject.GetComponent<ScaleBtnEffect>());
         this.offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z));
         base.gameObject.GetComponent<tk2dSprite>().SortingOrder = 400;
         if (this.ActionDownEvent != null)

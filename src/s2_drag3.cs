@@ -30,6 +30,7 @@ public class s2_drag3 : MonoBehaviour
     private void OnMouseDown()
     {
         iTween.Stop(base.gameObject);
+        UnityEngine.Object.Destroy(base.gameObject.GetComponent<ScaleBtnEffect>());
         GameObject.Find("i").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
         this.offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z));
         base.gameObject.GetComponent<tk2dSprite>().SortingOrder = 400;

@@ -98,6 +98,8 @@ using System;
 	 {
 		iTween.Stop(GameObject.Find("t1"));
 		iTween.Stop(GameObject.Find("t2"));
+		Destroy(GameObject.Find("t1").GetComponent<ScaleBtnEffect>());
+		Destroy(GameObject.Find("t2").GetComponent<ScaleBtnEffect>());
  	  	GameObject.Find("i").GetComponent<tk2dSprite>().color=new Color(1,1,1,1);	
  	  
 		Cursor.visible = true;
