@@ -79,15 +79,19 @@ public static class Host
 			Engine.Step();
 	}
 
+	/// <summary>The object of that name, if there is one.</summary>
+	static GameObject Found(string name)
+	{
+		GameObject target = GameObject.Find(name);
+		if (target == null) output.WriteLine("no object " + name);
+		return target;
+	}
+
 	/// <summary>The object of that name, if it is in the camera's view.</summary>
 	static GameObject Pointable(string name)
 	{
-		GameObject target = GameObject.Find(name);
-		if (target == null)
-		{
-			output.WriteLine("no object " + name);
-			return null;
-		}
+		GameObject target = Found(name);
+		if (target == null) return null;
 		Vector3 screen = Camera.main.WorldToScreenPoint(target.transform.position);
 		if (screen.x < 0 || screen.x > Camera.Width || screen.y < 0 || screen.y > Camera.Height)
 		{
@@ -99,12 +103,8 @@ public static class Host
 
 	static void Show(string name)
 	{
-		GameObject target = GameObject.Find(name);
-		if (target == null)
-		{
-			output.WriteLine("no object " + name);
-			return;
-		}
+		GameObject target = Found(name);
+		if (target == null) return;
 		Transform transform = target.transform;
 		tk2dSprite sprite = target.GetComponent<tk2dSprite>();
 		string line = name + " at (" + Number(transform.position.x) + ", " + Number(transform.position.y) + ") scale ("

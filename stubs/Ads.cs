@@ -36,7 +36,6 @@ namespace GoogleMobileAds.Api
 	{
 		public string AdUnitId { get; }
 		public AdPosition Position { get; }
-		public AdRequest Request { get; private set; }
 		public bool Shown { get; private set; }
 
 		public BannerView(string adUnitId, AdSize size, AdPosition position)
@@ -47,7 +46,6 @@ namespace GoogleMobileAds.Api
 
 		public void LoadAd(AdRequest request)
 		{
-			Request = request;
 			Engine.Log("ad banner loaded " + AdUnitId + " " + Position + (request.ChildDirected ? " child-directed" : ""));
 		}
 
