@@ -40,8 +40,7 @@ public class FryingScene : MonoBehaviour
     {
         // Slides the oil bottle into view. step0 then makes it draggable, so the bottle cannot be
         // grabbed mid-slide.
-        Hashtable args = iTween.Hash(new object[] { "x", -2.52f, "y", -1.21f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "step0", "oncompletetarget", base.gameObject });
-        iTween.MoveTo(this.oil, args);
+        iTween.MoveTo(this.oil, iTween.Hash("x", -2.52f, "y", -1.21f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "step0", "oncompletetarget", base.gameObject));
     }
 
     public void step0()
@@ -52,8 +51,7 @@ public class FryingScene : MonoBehaviour
 
     public void step00()
     {
-        Hashtable args = iTween.Hash(new object[] { "x", -1.79f, "y", -1.85f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "step1", "oncompletetarget", base.gameObject });
-        iTween.MoveTo(this.eggs, args);
+        iTween.MoveTo(this.eggs, iTween.Hash("x", -1.79f, "y", -1.85f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "step1", "oncompletetarget", base.gameObject));
     }
 
     public void step1()
@@ -73,14 +71,12 @@ public class FryingScene : MonoBehaviour
         tk2dSprite eggSprite = GameObject.Find("egg").GetComponent<tk2dSprite>();
         eggSprite.SetSprite(eggSprite.Collection.GetSpriteIdByName("Fried-Egg2"));
         // Slides the egg pan off to x 6.6 after a 1 s delay. step3 then brings in pan2.
-        Hashtable args = iTween.Hash(new object[] { "x", 6.6f, "y", -0.83f, "time", 1.5f, "delay", 1f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "step3", "oncompletetarget", base.gameObject });
-        iTween.MoveTo(this.pan, args);
+        iTween.MoveTo(this.pan, iTween.Hash("x", 6.6f, "y", -0.83f, "time", 1.5f, "delay", 1f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "step3", "oncompletetarget", base.gameObject));
     }
 
     public void step3()
     {
-        Hashtable args = iTween.Hash(new object[] { "x", 2.9708f, "y", -0.81f, "time", 1.5f, "delay", 1f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "step4", "oncompletetarget", base.gameObject });
-        iTween.MoveTo(this.pan2, args);
+        iTween.MoveTo(this.pan2, iTween.Hash("x", 2.9708f, "y", -0.81f, "time", 1.5f, "delay", 1f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "step4", "oncompletetarget", base.gameObject));
     }
 
     public void step4()
@@ -92,8 +88,7 @@ public class FryingScene : MonoBehaviour
 
     public void step44()
     {
-        Hashtable args = iTween.Hash(new object[] { "x", -1.79f, "y", -1.85f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "step5", "oncompletetarget", base.gameObject });
-        iTween.MoveTo(this.pati, args);
+        iTween.MoveTo(this.pati, iTween.Hash("x", -1.79f, "y", -1.85f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "step5", "oncompletetarget", base.gameObject));
     }
 
     public void step5()
@@ -109,14 +104,12 @@ public class FryingScene : MonoBehaviour
         GameObject.Find("fire").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
         tk2dSprite patiSprite = this.pati.GetComponent<tk2dSprite>();
         patiSprite.SetSprite(patiSprite.Collection.GetSpriteIdByName("bb2"));
-        Hashtable args = iTween.Hash(new object[] { "x", 6.6f, "y", -0.83f, "time", 1.5f, "delay", 1f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "step7", "oncompletetarget", base.gameObject });
-        iTween.MoveTo(this.pan2, args);
+        iTween.MoveTo(this.pan2, iTween.Hash("x", 6.6f, "y", -0.83f, "time", 1.5f, "delay", 1f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "step7", "oncompletetarget", base.gameObject));
     }
 
     public void step7()
     {
-        Hashtable args = iTween.Hash(new object[] { "x", -2.29f, "y", -1.59f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "step8", "oncompletetarget", base.gameObject });
-        iTween.MoveTo(this.plates, args);
+        iTween.MoveTo(this.plates, iTween.Hash("x", -2.29f, "y", -1.59f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "step8", "oncompletetarget", base.gameObject));
     }
 
     public void step8()
@@ -124,12 +117,10 @@ public class FryingScene : MonoBehaviour
         GameObject.Find("end").GetComponent<AudioSource>().Play();
         GameObject.Find("ends").GetComponent<ParticleSystem>().Play();
         // The empty oncomplete string leaves nothing to call when the next button lands.
-        Hashtable args = iTween.Hash(new object[] { "x", 3.79f, "y", -2.59f, "time", 2.1f, "delay", 1f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", string.Empty, "oncompletetarget", base.gameObject });
-        iTween.MoveTo(GameObject.Find("next"), args);
+        iTween.MoveTo(GameObject.Find("next"), iTween.Hash("x", 3.79f, "y", -2.59f, "time", 2.1f, "delay", 1f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", string.Empty, "oncompletetarget", base.gameObject));
         // Pulses the next button by scaling between its current size and 1.4 x 1.2, looping
         // without end.
-        Hashtable hashtable2 = iTween.Hash(new object[] { "x", 1.4f, "y", 1.2f, "time", 0.9f, "easetype", iTween.EaseType.easeInBounce, "loopType", iTween.LoopType.pingPong });
-        iTween.ScaleTo(GameObject.Find("next"), hashtable2);
+        iTween.ScaleTo(GameObject.Find("next"), iTween.Hash("x", 1.4f, "y", 1.2f, "time", 0.9f, "easetype", iTween.EaseType.easeInBounce, "loopType", iTween.LoopType.pingPong));
     }
 
     public void bpress()
@@ -193,8 +184,7 @@ public class FryingScene : MonoBehaviour
         // The drag is removed so the bottle cannot be dragged while it tilts. The 1.5 s delay
         // gives the bottle's snap time to settle.
         UnityEngine.Object.Destroy(this.oil.GetComponent<s2_drag3>());
-        Hashtable args = iTween.Hash(new object[] { "Z", -98.109f, "time", 1f, "easetype", iTween.EaseType.linear, "delay", 1.5f, "oncomplete", "PourOilEffect", "oncompletetarget", base.gameObject });
-        iTween.RotateTo(this.oil, args);
+        iTween.RotateTo(this.oil, iTween.Hash("Z", -98.109f, "time", 1f, "easetype", iTween.EaseType.linear, "delay", 1.5f, "oncomplete", "PourOilEffect", "oncompletetarget", base.gameObject));
     }
 
     public void PourOilEffect()
@@ -206,16 +196,14 @@ public class FryingScene : MonoBehaviour
             GameObject.Find("drop").GetComponent<AudioSource>().Play();
             GameObject.Find("vv").GetComponent<ParticleSystem>().Play();
             GameObject.Find("ooo").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
-            Hashtable args = iTween.Hash(new object[] { "x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "StopPourEffect", "oncompletetarget", base.gameObject });
-            iTween.ScaleTo(GameObject.Find("ooo"), args);
+            iTween.ScaleTo(GameObject.Find("ooo"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "StopPourEffect", "oncompletetarget", base.gameObject));
         }
         else
         {
             GameObject.Find("vv").GetComponent<ParticleSystem>().Play();
             GameObject.Find("drop").GetComponent<AudioSource>().Play();
             GameObject.Find("oooo").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
-            Hashtable hashtable2 = iTween.Hash(new object[] { "x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "StopPourEffect", "oncompletetarget", base.gameObject });
-            iTween.ScaleTo(GameObject.Find("oooo"), hashtable2);
+            iTween.ScaleTo(GameObject.Find("oooo"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "StopPourEffect", "oncompletetarget", base.gameObject));
         }
     }
 
@@ -224,8 +212,7 @@ public class FryingScene : MonoBehaviour
         GameObject.Find("vv").GetComponent<ParticleSystem>().Stop();
         GameObject.Find("drop").GetComponent<AudioSource>().Stop();
         // Tilts the bottle back upright after a 1.5 s pause. ReturnOil then moves it off screen.
-        Hashtable args = iTween.Hash(new object[] { "Z", 0f, "time", 1f, "easetype", iTween.EaseType.linear, "delay", 1.5f, "oncomplete", "ReturnOil", "oncompletetarget", base.gameObject });
-        iTween.RotateTo(this.oil, args);
+        iTween.RotateTo(this.oil, iTween.Hash("Z", 0f, "time", 1f, "easetype", iTween.EaseType.linear, "delay", 1.5f, "oncomplete", "ReturnOil", "oncompletetarget", base.gameObject));
     }
 
     public void ReturnOil()
@@ -234,13 +221,11 @@ public class FryingScene : MonoBehaviour
         {
             // Both branches move the bottle to the same place and differ only in the callback:
             // step00 brings the eggs, step44 the patty.
-            Hashtable args = iTween.Hash(new object[] { "x", -6.52f, "y", -1.21f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "step00", "oncompletetarget", base.gameObject });
-            iTween.MoveTo(this.oil, args);
+            iTween.MoveTo(this.oil, iTween.Hash("x", -6.52f, "y", -1.21f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "step00", "oncompletetarget", base.gameObject));
         }
         else
         {
-            Hashtable hashtable2 = iTween.Hash(new object[] { "x", -6.52f, "y", -1.21f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "step44", "oncompletetarget", base.gameObject });
-            iTween.MoveTo(this.oil, hashtable2);
+            iTween.MoveTo(this.oil, iTween.Hash("x", -6.52f, "y", -1.21f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "step44", "oncompletetarget", base.gameObject));
         }
     }
 

@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -31,14 +30,12 @@ public class PlatingScene : MonoBehaviour
         GameObject.Find("b5").GetComponent<tk2dButton>().enabled = false;
         GameObject.Find("b6").GetComponent<tk2dButton>().enabled = false;
         this.i = 0;
-        Hashtable args = iTween.Hash(new object[] { "x", -1.17f, "y", -1.85f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.linear, "oncomplete", "step1", "oncompletetarget", base.gameObject });
-        iTween.MoveTo(this.plate, args);
+        iTween.MoveTo(this.plate, iTween.Hash("x", -1.17f, "y", -1.85f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.linear, "oncomplete", "step1", "oncompletetarget", base.gameObject));
     }
 
     public void step1()
     {
-        Hashtable args = iTween.Hash(new object[] { "x", 4.1f, "y", 1.65f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.linear, "oncomplete", "AdvanceButton", "oncompletetarget", base.gameObject });
-        iTween.MoveTo(this.FirstBun, args);
+        iTween.MoveTo(this.FirstBun, iTween.Hash("x", 4.1f, "y", 1.65f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.linear, "oncomplete", "AdvanceButton", "oncompletetarget", base.gameObject));
     }
 
     public void AdvanceButton()
@@ -61,13 +58,11 @@ public class PlatingScene : MonoBehaviour
         // Items 1 to 3 come in on the left at x -3.46, and items 4 to 6 on the right at x 3.22.
         if (this.i < 4)
         {
-            Hashtable args = iTween.Hash(new object[] { "x", -3.46f, "y", 1.35f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "AttachItemDrag", "oncompletetarget", base.gameObject });
-            iTween.MoveTo(GameObject.Find("item" + this.i), args);
+            iTween.MoveTo(GameObject.Find("item" + this.i), iTween.Hash("x", -3.46f, "y", 1.35f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "AttachItemDrag", "oncompletetarget", base.gameObject));
         }
         else
         {
-            Hashtable hashtable2 = iTween.Hash(new object[] { "x", 3.22f, "y", 1.35f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "AttachItemDrag", "oncompletetarget", base.gameObject });
-            iTween.MoveTo(GameObject.Find("item" + this.i), hashtable2);
+            iTween.MoveTo(GameObject.Find("item" + this.i), iTween.Hash("x", 3.22f, "y", 1.35f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "AttachItemDrag", "oncompletetarget", base.gameObject));
         }
     }
 
@@ -85,10 +80,8 @@ public class PlatingScene : MonoBehaviour
     {
         GameObject.Find("end").GetComponent<AudioSource>().Play();
         GameObject.Find("ends").GetComponent<ParticleSystem>().Play();
-        Hashtable args = iTween.Hash(new object[] { "x", 3.79f, "y", -2.59f, "time", 2.1f, "delay", 1f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", string.Empty, "oncompletetarget", base.gameObject });
-        iTween.MoveTo(GameObject.Find("next"), args);
-        Hashtable hashtable2 = iTween.Hash(new object[] { "x", 1.4f, "y", 1.2f, "time", 0.9f, "easetype", iTween.EaseType.easeInBounce, "loopType", iTween.LoopType.pingPong });
-        iTween.ScaleTo(GameObject.Find("next"), hashtable2);
+        iTween.MoveTo(GameObject.Find("next"), iTween.Hash("x", 3.79f, "y", -2.59f, "time", 2.1f, "delay", 1f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", string.Empty, "oncompletetarget", base.gameObject));
+        iTween.ScaleTo(GameObject.Find("next"), iTween.Hash("x", 1.4f, "y", 1.2f, "time", 0.9f, "easetype", iTween.EaseType.easeInBounce, "loopType", iTween.LoopType.pingPong));
     }
 
     public void gonext()
@@ -105,18 +98,15 @@ public class PlatingScene : MonoBehaviour
         if ((this.i == 4) && this.f1)
         {
             this.f1 = false;
-            Hashtable args = iTween.Hash(new object[] { "x", 6.1f, "y", 1.65f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.linear, "oncomplete", string.Empty, "oncompletetarget", base.gameObject });
-            iTween.MoveTo(this.FirstBun, args);
-            Hashtable hashtable3 = iTween.Hash(new object[] { "x", -3.75f, "y", 1.65f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.linear, "oncomplete", string.Empty, "oncompletetarget", base.gameObject });
-            iTween.MoveTo(this.SecondBun, hashtable3);
+            iTween.MoveTo(this.FirstBun, iTween.Hash("x", 6.1f, "y", 1.65f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.linear, "oncomplete", string.Empty, "oncompletetarget", base.gameObject));
+            iTween.MoveTo(this.SecondBun, iTween.Hash("x", -3.75f, "y", 1.65f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.linear, "oncomplete", string.Empty, "oncompletetarget", base.gameObject));
         }
         if ((this.i == 7) && this.f2)
         {
             this.f2 = false;
             // When i reaches 7, after all six items are placed, the second bun moves and then
             // step8 shows the next button.
-            Hashtable hashtable2 = iTween.Hash(new object[] { "x", -7.75f, "y", 1.65f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.linear, "oncomplete", "step8", "oncompletetarget", base.gameObject });
-            iTween.MoveTo(this.SecondBun, hashtable2);
+            iTween.MoveTo(this.SecondBun, iTween.Hash("x", -7.75f, "y", 1.65f, "time", 1.5f, "delay", 0f, "easetype", iTween.EaseType.linear, "oncomplete", "step8", "oncompletetarget", base.gameObject));
         }
     }
 }

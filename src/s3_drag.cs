@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -90,8 +89,7 @@ public class s3_drag : MonoBehaviour
         Cursor.visible = true;
         // After a miss the item keeps pulsing between its size and 1.4 x 1.2 to invite another
         // try.
-        Hashtable args = iTween.Hash(new object[] { "x", 1.4f, "y", 1.2f, "time", 0.9f, "easetype", iTween.EaseType.easeInBounce, "loopType", iTween.LoopType.pingPong });
-        iTween.ScaleTo(base.gameObject, args);
+        iTween.ScaleTo(base.gameObject, iTween.Hash("x", 1.4f, "y", 1.2f, "time", 0.9f, "easetype", iTween.EaseType.easeInBounce, "loopType", iTween.LoopType.pingPong));
         // Hides the hint outline again. This only runs on a miss, because a placed item's handler
         // is destroyed.
         GameObject.Find(base.gameObject.transform.name + "a").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
