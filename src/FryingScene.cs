@@ -183,7 +183,7 @@ public class FryingScene : MonoBehaviour
     {
         // The drag is removed so the bottle cannot be dragged while it tilts. The 1.5 s delay
         // gives the bottle's snap time to settle.
-        UnityEngine.Object.Destroy(this.oil.GetComponent<s2_drag3>());
+        Destroy(this.oil.GetComponent<s2_drag3>());
         iTween.RotateTo(this.oil, iTween.Hash("Z", -98.109f, "time", 1f, "easetype", iTween.EaseType.linear, "delay", 1.5f, "oncomplete", "PourOilEffect", "oncompletetarget", base.gameObject));
     }
 

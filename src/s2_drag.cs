@@ -36,7 +36,7 @@ public class s2_drag : MonoBehaviour
     {
         // Stops any iTween still moving the eggs so the drag is not overridden.
         iTween.Stop(base.gameObject);
-        UnityEngine.Object.Destroy(base.gameObject.GetComponent<ScaleBtnEffect>());
+        Destroy(base.gameObject.GetComponent<ScaleBtnEffect>());
         GameObject.Find("i").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
         this.offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z));
         // Raised to 400 so the item draws above the scene while held, and restored on release.
@@ -49,10 +49,10 @@ public class s2_drag : MonoBehaviour
 
     private void OnMouseDrag()
     {
-        Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
-        Vector3 vector2 = Camera.main.ScreenToWorldPoint(position) + this.offset;
-        base.gameObject.transform.position = new Vector3(vector2.x, vector2.y, 0f);
-        base.gameObject.transform.position = new Vector3(vector2.x, vector2.y, 0f);
+        Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
+        Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + this.offset;
+        base.gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0f);
+        base.gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0f);
         // Target rectangle is x in (-1.6012, 3.39) and y in (-0.255, 0.771), in world units.
         if (base.gameObject.transform.position.x > -1.6012f)
         {
@@ -64,7 +64,7 @@ public class s2_drag : MonoBehaviour
                     {
                         // The component is destroyed so later drag events do not fire play1 again.
                         // Its OnMouseUp never runs, so the egg stays at the snapped position.
-                        UnityEngine.Object.Destroy(base.gameObject.GetComponent<s2_drag>());
+                        Destroy(base.gameObject.GetComponent<s2_drag>());
                         // A localPosition, so the snap point is relative to the parent.
                         base.gameObject.transform.localPosition = new Vector3(2.31f, 0.17f, 0f);
                         GameObject.Find("i").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);

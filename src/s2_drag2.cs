@@ -33,7 +33,7 @@ public class s2_drag2 : MonoBehaviour
     {
         GameObject.Find("i").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
         iTween.Stop(base.gameObject);
-        UnityEngine.Object.Destroy(base.gameObject.GetComponent<ScaleBtnEffect>());
+        Destroy(base.gameObject.GetComponent<ScaleBtnEffect>());
         this.offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z));
         base.gameObject.GetComponent<tk2dSprite>().SortingOrder = 400;
         if (this.ActionDownEvent != null)
@@ -44,10 +44,10 @@ public class s2_drag2 : MonoBehaviour
 
     private void OnMouseDrag()
     {
-        Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
-        Vector3 vector2 = Camera.main.ScreenToWorldPoint(position) + this.offset;
-        base.gameObject.transform.position = new Vector3(vector2.x, vector2.y, 0f);
-        base.gameObject.transform.position = new Vector3(vector2.x, vector2.y, 0f);
+        Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
+        Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + this.offset;
+        base.gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0f);
+        base.gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0f);
         // Target rectangle is x in (1.2, 3.6061) and y in (-1.57, -0.02).
         if (base.gameObject.transform.position.x > 1.2f)
         {
@@ -59,7 +59,7 @@ public class s2_drag2 : MonoBehaviour
                     {
                         // Removing the handler ends the drag so OnMouseUp does not reset the
                         // position.
-                        UnityEngine.Object.Destroy(base.gameObject.GetComponent<s2_drag2>());
+                        Destroy(base.gameObject.GetComponent<s2_drag2>());
                         GameObject.Find("i").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
                         base.gameObject.transform.localPosition = new Vector3(2.29f, -0.705f, 0f);
                         // play2 reparents the patty to pan2 and sets its final local position,

@@ -30,7 +30,7 @@ public class s2_drag3 : MonoBehaviour
     private void OnMouseDown()
     {
         iTween.Stop(base.gameObject);
-        UnityEngine.Object.Destroy(base.gameObject.GetComponent<ScaleBtnEffect>());
+        Destroy(base.gameObject.GetComponent<ScaleBtnEffect>());
         GameObject.Find("i").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
         this.offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z));
         base.gameObject.GetComponent<tk2dSprite>().SortingOrder = 400;
@@ -42,10 +42,10 @@ public class s2_drag3 : MonoBehaviour
 
     private void OnMouseDrag()
     {
-        Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
-        Vector3 vector2 = Camera.main.ScreenToWorldPoint(position) + this.offset;
-        base.gameObject.transform.position = new Vector3(vector2.x, vector2.y, 0f);
-        base.gameObject.transform.position = new Vector3(vector2.x, vector2.y, 0f);
+        Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
+        Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + this.offset;
+        base.gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0f);
+        base.gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0f);
         // Target rectangle is x in (0.89, 3.57) and y in (-0.58, 0.71).
         if (base.gameObject.transform.position.x > 0.89f)
         {
@@ -57,7 +57,7 @@ public class s2_drag3 : MonoBehaviour
                     {
                         // Only s2_drag2 is destroyed here. TiltOilBottle removes this s2_drag3
                         // component itself.
-                        UnityEngine.Object.Destroy(base.gameObject.GetComponent<s2_drag2>());
+                        Destroy(base.gameObject.GetComponent<s2_drag2>());
                         GameObject.Find("i").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
                         base.gameObject.transform.localPosition = new Vector3(1.45f, 0.46f, 0f);
                         // The bottle is snapped to a local position before tilting, so the pour

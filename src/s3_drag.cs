@@ -37,7 +37,7 @@ public class s3_drag : MonoBehaviour
                         GameObject.Find("star").GetComponent<ParticleSystem>().Play();
                         // The drag is removed first so later events cannot place the item twice or
                         // call AdvanceButton again.
-                        UnityEngine.Object.Destroy(GameObject.Find(first_object).GetComponent<s3_drag>());
+                        Destroy(GameObject.Find(first_object).GetComponent<s3_drag>());
                         GameObject.Find("task").GetComponent<AudioSource>().Play();
                         // Placement hides the dragged sprite and shows the target outline at full
                         // alpha.
@@ -74,9 +74,9 @@ public class s3_drag : MonoBehaviour
 
     private void OnMouseDrag()
     {
-        Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
-        Vector3 vector2 = Camera.main.ScreenToWorldPoint(position) + this.offset;
-        base.gameObject.transform.position = new Vector3(vector2.x, vector2.y, 0f);
+        Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
+        Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + this.offset;
+        base.gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0f);
         this.place_sprites(base.gameObject.transform.name, base.gameObject.transform.name + "a");
         if (this.ActionMoveEvent != null)
         {
