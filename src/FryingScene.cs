@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 
@@ -19,20 +18,21 @@ public class FryingScene : MonoBehaviour
     /// True while the egg is the item being fried. bpress reads it to choose between the egg finish
     /// (step2) and the patty finish (step6).
     /// </summary>
-    private bool es;
+    private bool fryingEgg;
     /// <summary>
     /// Selects the pass of the oil sequence: 0 is the first pass before the egg, 1 is the second
     /// pass before the patty. PourOilEffect and ReturnOil branch on it.
     /// </summary>
-    private int j;
+    private int oilPass;
 
     private void Start()
     {
-        // The fry button stays off until an item is in the pan. stop or play2 turns it back on.
+        // The fry button stays off until an item is in the pan. OnEggCracked or play2 turns it back
+        // on.
         GameObject.Find("b").GetComponent<tk2dButton>().enabled = false;
         TsAdsManager.ShowAdmobInterstitial();
-        this.j = 0;
-        this.es = true;
+        this.oilPass = 0;
+        this.fryingEgg = true;
         this.SlideOilIn();
     }
 
@@ -63,11 +63,11 @@ public class FryingScene : MonoBehaviour
     public void step2()
     {
         // From here on the next fry press goes to the patty branch in bpress.
-        this.es = false;
+        this.fryingEgg = false;
         GameObject.Find("burn").GetComponent<AudioSource>().Stop();
         GameObject.Find("fire").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
         // The pan's own "egg" object gets the fried sprite. The dragged eggs object was already
-        // hidden in stop.
+        // hidden in OnEggCracked.
         tk2dSprite eggSprite = GameObject.Find("egg").GetComponent<tk2dSprite>();
         eggSprite.SetSprite(eggSprite.Collection.GetSpriteIdByName("Fried-Egg2"));
         // Slides the egg pan off to x 6.6 after a 1 s delay. step3 then brings in pan2.
@@ -82,7 +82,7 @@ public class FryingScene : MonoBehaviour
     public void step4()
     {
         // Set before SlideOilIn so the second pour and return take the patty branch.
-        this.j = 1;
+        this.oilPass = 1;
         this.SlideOilIn();
     }
 
@@ -99,7 +99,7 @@ public class FryingScene : MonoBehaviour
 
     public void step6()
     {
-        this.es = false;
+        this.fryingEgg = false;
         GameObject.Find("burn").GetComponent<AudioSource>().Stop();
         GameObject.Find("fire").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
         tk2dSprite patiSprite = this.pati.GetComponent<tk2dSprite>();
@@ -130,7 +130,7 @@ public class FryingScene : MonoBehaviour
         GameObject.Find("burn").GetComponent<AudioSource>().Play();
         GameObject.Find("i2").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
         GameObject.Find("fire").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
-        if (this.es)
+        if (this.fryingEgg)
         {
             // Both finishes wait 2 s so the burn sound and fire show before the pan moves.
             base.StartCoroutine(this.waitforAnimation2(2f));
@@ -145,8 +145,9 @@ public class FryingScene : MonoBehaviour
     {
         GameObject.Find("break").GetComponent<AudioSource>().Play();
         this.eggs.GetComponent<tk2dSpriteAnimator>().Play();
-        // Assigning the delegate rather than using += means only stop runs when the clip ends.
-        this.eggs.GetComponent<tk2dSpriteAnimator>().AnimationCompleted = new Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip>(this.stop);
+        // Assigning the delegate rather than using += means only OnEggCracked runs when the clip
+        // ends.
+        this.eggs.GetComponent<tk2dSpriteAnimator>().AnimationCompleted = this.OnEggCracked;
     }
 
     public void play2()
@@ -158,7 +159,7 @@ public class FryingScene : MonoBehaviour
         GameObject.Find("b").GetComponent<tk2dButton>().enabled = true;
     }
 
-    private void stop(tk2dSpriteAnimator args1, tk2dSpriteAnimationClip args2)
+    private void OnEggCracked(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
     {
         // The dragged eggs sprite is hidden and the in-pan egg sprite is shown in its place.
         this.eggs.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
@@ -191,7 +192,7 @@ public class FryingScene : MonoBehaviour
     {
         // The first pass fills "ooo" and the second fills "oooo", so each pan shows its own oil
         // layer.
-        if (this.j == 0)
+        if (this.oilPass == 0)
         {
             GameObject.Find("drop").GetComponent<AudioSource>().Play();
             GameObject.Find("vv").GetComponent<ParticleSystem>().Play();
@@ -217,7 +218,7 @@ public class FryingScene : MonoBehaviour
 
     public void ReturnOil()
     {
-        if (this.j == 0)
+        if (this.oilPass == 0)
         {
             // Both branches move the bottle to the same place and differ only in the callback:
             // step00 brings the eggs, step44 the patty.
