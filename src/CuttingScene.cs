@@ -12,13 +12,13 @@ public class CuttingScene : MonoBehaviour {
 /// <summary>
 /// Guards Update so the bowl exit tween starts once, not every frame after four pieces land.
 /// </summary>
-bool fisish;
+bool finish;
 void Start () {
 		// Both cut flags must start at zero; step2 only moves the knife away once both are
 		// nonzero.
 		GameManager.Instance.cut1=0;
 		GameManager.Instance.cut2=0;
-		fisish = true;
+		finish = true;
 				MoveKnifeIn ();
 	}
 	public void MoveKnifeIn()
@@ -101,9 +101,9 @@ void Start () {
 	void Update () {
 		// Four pieces parented under "t" means every piece is in the bowl; s4_drag2 does the
 		// reparenting.
-		if(GameObject.Find("t").transform.childCount==4&&fisish)
+		if(GameObject.Find("t").transform.childCount==4&&finish)
 		{
-			fisish = false;
+			finish = false;
 			iTween.MoveTo(bowl, iTween.Hash( "x",-6.38f,"y", -1.651f, "time",1.5f,"delay",1f,"easetype",iTween.EaseType.easeOutElastic,"oncomplete","step8","oncompletetarget",gameObject));
 		}
 	

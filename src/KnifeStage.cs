@@ -10,11 +10,11 @@ public class KnifeStage : MonoBehaviour
 	public GameObject knife,bowl;
 	public GameObject[] objects;
 	private float rand;
-	private bool fisish;
+	private bool finish;
 	
 	void Start () 
 	{
-		fisish = true;
+		finish = true;
 		MoveKnifeIn ();
 	}
 
@@ -107,11 +107,11 @@ public class KnifeStage : MonoBehaviour
 
 	void Update()
 	{
-		// Four pieces parented under "t" ends the stage; fisish makes the bowl leave and step6 run
+		// Four pieces parented under "t" ends the stage; finish makes the bowl leave and step6 run
 		// only once.
-		if (GameObject.Find ("t").transform.childCount == 4 && fisish == true) 
+		if (GameObject.Find ("t").transform.childCount == 4 && finish == true) 
 		{
-			fisish = false;
+			finish = false;
 			iTween.MoveTo(bowl,iTween.Hash("x", -6.38f,"y",-1.651f,"time",1.5f,"delay",1.5f,"easetype",iTween.EaseType.easeOutElastic,"oncomplete","step6","oncompletetarget",gameObject));
 
 		}

@@ -44,9 +44,9 @@ public class PlatingScene : MonoBehaviour
         // At 7 no "b7" exists, so the lookup is skipped. Update reacts to 7 instead.
         if (this.i != 7)
         {
-            GameObject theGO = GameObject.Find("b" + this.i);
-            theGO.GetComponent<tk2dButton>().enabled = true;
-            theGO.AddComponent<ScaleBtnEffect>();
+            GameObject button = GameObject.Find("b" + this.i);
+            button.GetComponent<tk2dButton>().enabled = true;
+            button.AddComponent<ScaleBtnEffect>();
         }
     }
 

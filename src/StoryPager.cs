@@ -44,11 +44,11 @@ public class StoryPager : MonoBehaviour
 					iTween.Stop (GameObject.Find("i"));
 		GameObject.Find("t"+CurrentIndex).GetComponent<tk2dButton>().enabled = true;
 
-			float xx=GameObject.Find("t"+CurrentIndex).transform.localPosition.x;
+			float x=GameObject.Find("t"+CurrentIndex).transform.localPosition.x;
 			// The arrow sits 1 unit above the target in local space. A target at (2, 0.5) puts the
 			// arrow at (2, 1.5).
-			float uu=GameObject.Find("t"+CurrentIndex).transform.localPosition.y+1f;
-			GameObject.Find("i").transform.localPosition = new Vector3 (xx,uu, 0);
+			float y=GameObject.Find("t"+CurrentIndex).transform.localPosition.y+1f;
+			GameObject.Find("i").transform.localPosition = new Vector3 (x,y, 0);
 			GameObject.Find("i").AddComponent<DownArrowEffect>();
 		}else{
 			

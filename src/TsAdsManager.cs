@@ -139,20 +139,14 @@ public class TsAdsManager : MonoBehaviour
 	/// </summary>
 	public void InitializeUnityAds()
 	{
-		string CheckId = null;
-		CheckId = AndroidUnityIDLoc;
-		
 		if(Advertisement.isSupported) 
 		{
-			Advertisement.Initialize(CheckId, false);
+			Advertisement.Initialize(AndroidUnityIDLoc, false);
 		}
 	}
 	
 	public static void ShowUnityAd()
 	{
-		string CheckId = null;
-		CheckId = AndroidUnityIDLoc;
-		
 		// Falls back to the AdMob interstitial when no Unity ad is ready, so the player still gets
 		// a full-screen ad.
 		if (Advertisement.IsReady()) 

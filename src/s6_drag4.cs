@@ -72,7 +72,7 @@ public class s6_drag4 : MonoBehaviour
 						GameObject.Find("ii2").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
 						GameObject.Find("i").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
 						// A time of 0 makes the rotation immediate.
-						iTween.RotateTo(gameObject,iTween.Hash("Z",36.445, "time",(0F),"easetype",iTween.EaseType.easeOutCubic, "delay",0F, "oncomplete",string.Empty, "oncompletetarget",gameObject));
+						iTween.RotateTo(gameObject,iTween.Hash("Z",36.445, "time",0F,"easetype",iTween.EaseType.easeOutCubic, "delay",0F, "oncomplete",string.Empty, "oncompletetarget",gameObject));
 						gameObject.transform.localPosition=new Vector3(2.54f,-0.45f,0f);
 						GameObject.Find("s6").GetComponent<KitchenSequence>().step18();
 					}
